@@ -1,6 +1,5 @@
 // Stand-in for the framework's Excel helper, writing through NPOI.
 using System;
-using System.Data;
 using System.IO;
 using MicroFour.StrataFrame.Business;
 using NPOI.HSSF.UserModel;
